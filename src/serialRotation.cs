@@ -27,7 +27,7 @@ public class serialRotation : MonoBehaviour {
 		// portsettings.txt must sit next to the running assembly, with the port name on its first
 		// line.
 		curDir = Path.GetDirectoryName(Assembly.GetExecutingAssembly().GetModules()[0].FullyQualifiedName);
-		string[] com_text = File.ReadAllLines(curDir + "\\" + "portsettings.txt" );
+		string[] com_text = File.ReadAllLines(Path.Combine(curDir, "portsettings.txt"));
 		string comport = (string)com_text[0];
 		stream = new SerialPort(comport, 9600);
 		stream.Open();
@@ -48,12 +48,11 @@ public class serialRotation : MonoBehaviour {
 
 
 			
-			// Fixed from the first reading so its magnitude maps to a distance of 10; a first
-			// reading of all zeros makes every later cube coordinate non-finite.
+			// Fixed from the first reading that isn't all zeros, so its magnitude maps to a distance of 10.
 			if(!scaler_flag)
 			{
 				scaler = (float)(System.Math.Sqrt(XV * XV + YV * YV + ZV * ZV) / 10);
-				scaler_flag = true;
+				scaler_flag = scaler != 0;
 			}
 
 			float scaler_of = scaler;
