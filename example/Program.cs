@@ -1,4 +1,4 @@
-// Does the engine's part: builds the scene, starts the scripts, runs a frame a line of standard input.
+// The engine's part: starts the scripts, runs a frame a line of input, then destroys them.
 using System;
 using System.Reflection;
 using UnityEngine;
@@ -27,6 +27,7 @@ while ((line = Console.ReadLine()) != null)
 	int cubes = GameObject.scene.Count;
 	Console.WriteLine($"camera {V(cam.transform.position)} {V(cam.transform.rotation.eulerAngles)} object {V(sensor.transform.rotation.eulerAngles)} cubes {cubes} {(cubes > 0 ? V(GameObject.scene[cubes - 1].transform.position) : "")}");
 }
+Call(sensor, "OnDestroy");
 
 static void Call(MonoBehaviour script, string name)
 {

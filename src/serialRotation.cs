@@ -1,6 +1,7 @@
 using System;
 using System.IO.Ports;
 using System.IO;
+using System.Globalization;
 using System.Reflection;
 using UnityEngine;
 
@@ -30,6 +31,7 @@ public class serialRotation : MonoBehaviour {
 		string[] com_text = File.ReadAllLines(Path.Combine(curDir, "portsettings.txt"));
 		string comport = (string)com_text[0];
 		stream = new SerialPort(comport, 9600);
+		stream.ReadTimeout = 50;
 		stream.Open();
 		
 	}
@@ -37,14 +39,15 @@ public class serialRotation : MonoBehaviour {
 	// Update is called once per frame
 	void Update () {
 	
-		// ReadLine blocks the frame until a full line arrives.
-		value = stream.ReadLine();
+		// ReadLine waits at most the read timeout for a full line.
+		try { value = stream.ReadLine(); }
+		catch (TimeoutException) { return; }
 		string[] s = value.Split(new char[] {','});
 			if (s.Length >= 3 && s[0] != string.Empty && s[1] != string.Empty && s[2] != string.Empty)
 			{
-			XV = double.Parse(s[0]);
-			YV = double.Parse(s[1]);
-			ZV = double.Parse(s[2]);
+			XV = double.Parse(s[0], CultureInfo.InvariantCulture);
+			YV = double.Parse(s[1], CultureInfo.InvariantCulture);
+			ZV = double.Parse(s[2], CultureInfo.InvariantCulture);
 
 
 			
@@ -77,6 +80,11 @@ public class serialRotation : MonoBehaviour {
 			stream.BaseStream.Flush();
 			}
 	}
+	void OnDestroy()
+	{
+		stream.Close();
+	}
+
 	private void OnGUI()
 	{
 

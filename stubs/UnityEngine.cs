@@ -1,5 +1,4 @@
-// Stand-in for the Unity engine: a plain replacement with only the members that src/ calls. Angles are
-// in degrees; rotations are System.Numerics quaternions, whose product and turn of a vector are the engine's.
+// Stand-in for the Unity engine: only the members that src/ calls; rotations use System.Numerics.
 using System;
 using System.Collections.Generic;
 using N = System.Numerics;
@@ -21,7 +20,7 @@ namespace UnityEngine {
 			return N.Quaternion.CreateFromYawPitchRoll(e.y * MathF.PI / 180, e.x * MathF.PI / 180, e.z * MathF.PI / 180);
 		}
 
-		// The inverse of Euler, each angle in [0, 360).
+		// Euler's inverse, each angle in [0, 360).
 		public Vector3 eulerAngles {
 			get {
 				return new Vector3(Degrees(Math.Asin(Math.Clamp(2 * (q.W * q.X - q.Y * q.Z), -1, 1))),
@@ -70,7 +69,6 @@ namespace UnityEngine {
 		}
 	}
 
-	// What the host set for the current frame.
 	public static class Input {
 		public static bool buttonDown, buttonUp;
 		public static Dictionary<string, float> axes = new Dictionary<string, float>();

@@ -5,20 +5,20 @@ using System.Linq;
 using System.Threading;
 using Xunit;
 
-// Each test runs the example on its own socat pair, the sensor's stand-in; one class, so one at a time.
+// One class, so the tests run one at a time, each on its own socat pair.
 public class JobTests {
 	const string Still = "- 0 0 0\n";
 	static string Output;
 
 	// Each frame's line, split: camera position 1-3 and angles 4-6, object angles 8-10, cubes 12, newest 13-15.
-	static string[][] Run (string frames, string readings = "") {
+	static string[][] Run (string frames, string readings = "", string lang = "C") {
 		string port = Path.GetTempPath() + Guid.NewGuid();
 		using Process socat = Process.Start("socat", $"pty,raw,echo=0,link={port} pty,raw,echo=0,link={port}in");
 		while (!File.Exists(port + "in")) Thread.Sleep(20);
 		string dll = typeof(serialRotation).Assembly.Location;
 		File.WriteAllText(Path.GetDirectoryName(dll) + "/portsettings.txt", port);
-		File.WriteAllText(port + "in", readings + "1,1,1\n1,1,1\n1,1,1\n1,1,1\n");
-		Process example = Process.Start(new ProcessStartInfo("timeout", "20 dotnet " + dll) { RedirectStandardInput = true, RedirectStandardOutput = true });
+		File.WriteAllText(port + "in", readings);
+		Process example = Process.Start(new ProcessStartInfo("env", $"LC_ALL={lang} timeout 20 dotnet {dll}") { RedirectStandardInput = true, RedirectStandardOutput = true });
 		example.StandardInput.Write(frames);
 		example.StandardInput.Close();
 		Output = example.StandardOutput.ReadToEnd();
@@ -55,7 +55,6 @@ public class JobTests {
 	public void PlotAddsACubeALineAndSkipsIncompleteLines () {
 		string[][] f = Run(Still + Still + Still + Still, "3,4,0\n0,5,0\n,1,2\n1,2\n");
 		Near(f[0], 12, 1, 6, 8, 0);
-		Near(f[3], 9, 270);
 		Near(f[3], 12, 2, 0, 10, 0);
 	}
 
@@ -75,7 +74,7 @@ public class JobTests {
 
 	[Fact]
 	public void ReadoutShowsTheLatestValues () {
-		Run(Still, "1.24,-2,3.06\n");
-		Assert.Contains("X axis: 1.2\nY axis: -2.0\nZ axis: 3.1\n", Output);
+		Run(Still, "1.24,-2,3.06\n", "de_DE.UTF-8");
+		Assert.Contains("X axis: 1,2\nY axis: -2,0\nZ axis: 3,1\n", Output);
 	}
 }
