@@ -1,4 +1,4 @@
-// The engine's part: starts the scripts, runs a frame a line of input, then destroys them.
+// The engine's part: starts the scripts, runs a frame a line of input, then destroys the sensor.
 using System;
 using System.Reflection;
 using UnityEngine;
