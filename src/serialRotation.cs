@@ -29,7 +29,7 @@ public class serialRotation : MonoBehaviour {
 		// line.
 		curDir = Path.GetDirectoryName(Assembly.GetExecutingAssembly().GetModules()[0].FullyQualifiedName);
 		string[] com_text = File.ReadAllLines(Path.Combine(curDir, "portsettings.txt"));
-		string comport = (string)com_text[0];
+		string comport = com_text[0];
 		stream = new SerialPort(comport, 9600);
 		stream.ReadTimeout = 50;
 		stream.Open();
