@@ -51,7 +51,8 @@ public class serialRotation : MonoBehaviour {
 
 
 			
-			// Fixed from the first reading that isn't all zeros, so its magnitude maps to a distance of 10.
+			// Fixed from the first reading so its magnitude maps to a distance of 10; a first
+			// reading of all zeros leaves it to a later one.
 			if(!scaler_flag)
 			{
 				scaler = (float)(System.Math.Sqrt(XV * XV + YV * YV + ZV * ZV) / 10);
