@@ -59,10 +59,9 @@ public class serialRotation : MonoBehaviour {
 				scaler_flag = scaler != 0;
 			}
 
-			float scaler_of = scaler;
-			float xcube = (float)XV / scaler_of;
-			float ycube = (float)YV / scaler_of;
-			float zcube = (float)ZV / scaler_of;
+			float xcube = (float)XV / scaler;
+			float ycube = (float)YV / scaler;
+			float zcube = (float)ZV / scaler;
 			
 			AddCube(xcube, ycube, zcube);
 
